@@ -708,7 +708,7 @@ namespace HtmlEditorRenderer {
             this.cbTags.Name = "cbTags";
             this.cbTags.Size = new System.Drawing.Size(121, 28);
             this.cbTags.Text = "p";
-            this.cbTags.Click += new System.EventHandler(this.cbTags_Click);
+            this.cbTags.TextChanged += new System.EventHandler(this.cbTags_Click);
             // 
             // tbFont
             // 
