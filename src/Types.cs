@@ -561,22 +561,23 @@ namespace HtmlEditorRenderer
         }
         public float marginTop()
         {
-            return 0f;
+            return margintop;
         }
         public float marginBottom()
         {
-            return 0f;
+            return marginbottom;
         }
         /// <summary>
         /// Stays 0 until adjustsize has been called with a value from "1" to "7", so a font element
-        /// that never sets a size reports a zero font size.
+        /// that never sets a size reports a zero font size and CreateFont keeps the current one.
         /// </summary>
         public float fontsize()
         {
             return ffontsize;
         }
         /// <summary>
-        /// Stays null until adjustfamily has been called.
+        /// Stays null until adjustfamily has been called with a family, and CreateFont then keeps
+        /// the current one.
         /// </summary>
         public string fontfamily()
         {

@@ -408,9 +408,9 @@ namespace HtmlEditorRenderer {
                                 r = new fontElement();
                                 IHTMLAttributeCollection2 atts = (IHTMLAttributeCollection2)el.attributes;
                                 IHTMLDOMAttribute familyatt = atts.getNamedItem("face");
-                                ((fontElement)r).adjustfamily((string)familyatt.nodeValue);
+                                ((fontElement)r).adjustfamily(familyatt != null ? (string)familyatt.nodeValue : null);
                                 IHTMLDOMAttribute sizeatt = atts.getNamedItem("size");
-                                ((fontElement)r).adjustsize((string)sizeatt.nodeValue);
+                                ((fontElement)r).adjustsize(sizeatt != null ? (string)sizeatt.nodeValue : null);
                                 tempFont = currentFont;
                                 currentFont = CreateFont(r);
                             }
@@ -535,8 +535,8 @@ namespace HtmlEditorRenderer {
         }
 
         /// <summary>
-        /// Only the style flags are combined here. Family and size come from the element, and a
-        /// size that is not positive makes the Font constructor throw.
+        /// Only the style flags are combined here. Family and size come from the element; where it
+        /// has no family, or a size that is not positive, the current font's is kept.
         /// </summary>
         private static Font CreateFont(renderElement el) {
             FontStyle fs = FontStyle.Regular;
@@ -552,7 +552,7 @@ namespace HtmlEditorRenderer {
             if (el.italic()) {
                 fs |= FontStyle.Italic;
             }
-            Font f = new Font(el.fontfamily(), el.fontsize(), fs);
+            Font f = new Font(el.fontfamily() ?? currentFont.Name, el.fontsize() > 0 ? el.fontsize() : currentFont.Size, fs);
             return f;
         }
         #endregion
