@@ -25,6 +25,7 @@ namespace System.Windows.Forms {
         /// </summary>
         public void Navigate(string urlString) {
             Document = new mshtml.HTMLDocument();
+            Document.Changed += delegate { Invalidate(); };
             Invalidate();
             if (DocumentCompleted != null) {
                 DocumentCompleted(this, new WebBrowserDocumentCompletedEventArgs(new Uri("about:blank")));
@@ -39,7 +40,6 @@ namespace System.Windows.Forms {
         protected override void OnKeyPress(KeyPressEventArgs e) {
             if (Document != null) {
                 Document.Type(e.KeyChar);
-                Invalidate();
             }
             base.OnKeyPress(e);
         }

@@ -2,6 +2,7 @@
 // serves. It holds the mshtml interfaces that frmHtmlRenderer.cs calls, with only those members,
 // and a small DOM that carries out the editing commands at a caret that is always at the end of
 // the document. The WebBrowser stand-in beside it shows this document and types into it.
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
@@ -87,7 +88,7 @@ namespace mshtml {
                 StringBuilder s = new StringBuilder(data);
                 foreach (HTMLDOMNode n in nodes) {
                     s.Append(n.InnerText);
-                    if (n.data == null && System.Array.IndexOf(inlineTags, n.nodeName) < 0) {
+                    if (n.data == null && Array.IndexOf(inlineTags, n.nodeName) < 0) {
                         s.Append("\r\n");
                     }
                 }
@@ -169,6 +170,12 @@ namespace mshtml {
             Body = html.Insert(1, new HTMLDOMNode("BODY", null));
         }
 
+        /// <summary>
+        /// Raised after each command and typed key, so that the control showing the document
+        /// repaints.
+        /// </summary>
+        public event EventHandler Changed;
+
         public object DomDocument { get { return this; } }
         public HTMLDOMNode Body { get; private set; }
         public object childNodes { get { return new HTMLDOMChildrenCollection { html }; } }
@@ -232,6 +239,7 @@ namespace mshtml {
                 default:
                     return false;
             }
+            Changed?.Invoke(this, EventArgs.Empty);
             return true;
         }
 
@@ -274,6 +282,7 @@ namespace mshtml {
                 }
                 text.data += c;
             }
+            Changed?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
