@@ -368,7 +368,7 @@ namespace HtmlEditorRenderer
 
         public string typename()
         {
-            return "ul";
+            return "li";
         }
 
     }

@@ -124,11 +124,11 @@ namespace HtmlEditorRenderer {
             if (htmlDocument.queryCommandState("InsertOrderedList")) {
                 htmlDocument.execCommand("InsertOrderedList", false, null);
                 btnInsertOrderedList.Checked = true;
-                btnInsertOrderedList.BackColor = Color.White;
+                btnInsertOrderedList.BackColor = Color.Transparent;
             } else {
                 htmlDocument.execCommand("InsertOrderedList", false, null);
                 btnInsertOrderedList.Checked = false;
-                btnInsertOrderedList.BackColor = Color.Transparent;
+                btnInsertOrderedList.BackColor = Color.White;
             }
         }
 
@@ -318,6 +318,7 @@ namespace HtmlEditorRenderer {
             // A body element is passed for the top-level nodes so its margins apply even though
             // the HTML element itself has no case of its own.
             RenderTags(col, ref g, new bodyELement());
+            g.Dispose();
 
             locationx = 0;
             locationy = 0;
@@ -366,7 +367,7 @@ namespace HtmlEditorRenderer {
                                 }
                             }
                             g.DrawString(l, currentFont, Brushes.Black, new PointF(locationx, locationy));
-                            locationx += (int)m.Width;
+                            locationx += (int)g.MeasureString(l, currentFont).Width;
                         }
 
                     Console.Write(((IHTMLDOMTextNode)n).data);
@@ -472,6 +473,7 @@ namespace HtmlEditorRenderer {
                         case "BODY":
                             currentFont = tempFont;
                             break;
+                        case "B":
                         case "STRONG":
                             currentFont = tempFont;
                             break;
@@ -483,9 +485,11 @@ namespace HtmlEditorRenderer {
                             Console.Write("\n");
                             break;
                         case "UL":
+                            currentFont = tempFont;
                             Console.Write("\n");
                             break;
                         case "LI":
+                            currentFont = tempFont;
                             Console.Write("\n");
                             break;
                         default:
@@ -517,6 +521,9 @@ namespace HtmlEditorRenderer {
                 case "B":
                 case "STRONG":
                 case "I":
+                case "EM":
+                case "U":
+                case "BLOCKQUOTE":
                 case "UL":
                 case "LI":
                 case "OL":

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace HtmlEditorRenderer.Tests {
@@ -54,6 +55,42 @@ namespace HtmlEditorRenderer.Tests {
                 }
                 Render(editor);
                 Assert.True(Ink(new Rectangle(0, 40, 600, 40)));
+            }
+        }
+
+        [Fact]
+        public void TextAfterAWrappedLineFollowsItsLastWord() {
+            using (Editor editor = new Editor()) {
+                do {
+                    editor.Type("word ");
+                    Render(editor);
+                } while (!Ink(new Rectangle(0, 36, 600, 12)));
+                editor.Click("btnBold");
+                editor.Type("X");
+                Render(editor);
+                Assert.False(Ink(new Rectangle(0, 54, 600, 12)));
+            }
+        }
+
+        [Fact]
+        public void ItalicAndUnderlinedTextIsDrawn() {
+            using (Editor editor = new Editor()) {
+                editor.Click("btnItalic");
+                editor.Click("btnUnderline");
+                editor.Type("x");
+                Render(editor);
+                Assert.True(Ink(new Rectangle(15, 15, 100, 25)));
+            }
+        }
+
+        [Fact]
+        public void FontSizeMovesTextDownByItsTopMargin() {
+            using (Editor editor = new Editor()) {
+                ((ToolStripComboBox)editor.Item("tbFontSize")).SelectedIndex = 4;
+                editor.Type("x");
+                Render(editor);
+                Assert.False(Ink(new Rectangle(0, 0, 600, 45)));
+                Assert.True(Ink(new Rectangle(0, 45, 600, 30)));
             }
         }
 
