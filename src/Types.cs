@@ -465,7 +465,6 @@ namespace HtmlEditorRenderer
         /// </summary>
         public string adjustcolor(string scolor)
         {
-            Color landon = c;
             c = Color.FromName(scolor);
             return c.ToString();
         }
@@ -476,9 +475,9 @@ namespace HtmlEditorRenderer
         /// </summary>
         public string adjustfamily(string ff)
         {
-            string landon = sfontfamily;
+            string previous = sfontfamily;
             sfontfamily = ff;
-            return landon;
+            return previous;
         }
 
         /// <summary>
@@ -490,7 +489,7 @@ namespace HtmlEditorRenderer
         /// </summary>
         public float adjustsize(string fs)
         {
-            float landon = ffontsize;
+            float previous = ffontsize;
             switch(fs)
             {
                 case "1":
@@ -531,7 +530,7 @@ namespace HtmlEditorRenderer
             }
         
 
-            return landon;
+            return previous;
         }
   
         public float paddingLeft()
