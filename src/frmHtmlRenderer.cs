@@ -325,10 +325,6 @@ namespace HtmlEditorRenderer {
         }
 
         private static void RenderTags(IHTMLDOMChildrenCollection col, ref Graphics g,renderElement r) {
-            int templocationx = 0;
-            int templocationy = 0;
-            templocationx = locationx;
-            templocationy = locationy;
             if (r != null) {
                 locationx += (int)r.marginLeft();
                 locationy += (int)r.marginTop();
@@ -381,7 +377,6 @@ namespace HtmlEditorRenderer {
         private static void RenderTag(IHTMLDOMNode el, ref Graphics g) {
             Font tempFont = null;
             int templocationx = locationx;
-            int templocationy = locationy;
 
             if (el.nodeType == 1) {
                 // Elements not listed in IsRenderable are skipped together with their whole
@@ -457,7 +452,6 @@ namespace HtmlEditorRenderer {
                     }
                     if (((IHTMLDOMChildrenCollection)el.childNodes).length > 0) {
                         RenderTags(((IHTMLDOMChildrenCollection)el.childNodes), ref g, r);
-                    } else {
                     }
 
                     // After a block element, x returns to where the tag began and y moves down by
@@ -559,8 +553,7 @@ namespace HtmlEditorRenderer {
             if (el.italic()) {
                 fs |= FontStyle.Italic;
             }
-            Font f = new Font(el.fontfamily() ?? currentFont.Name, el.fontsize() > 0 ? el.fontsize() : currentFont.Size, fs);
-            return f;
+            return new Font(el.fontfamily() ?? currentFont.Name, el.fontsize() > 0 ? el.fontsize() : currentFont.Size, fs);
         }
         #endregion
         #region Windows Forms stuff
