@@ -162,7 +162,7 @@ namespace HtmlEditorRenderer {
         /// Drawing happens in the render timer, not here. Paint only copies the last finished
         /// bitmap.
         /// </summary>
-        private void panel1_Paint(object sender, PaintEventArgs e) {
+        private void pnlRender_Paint(object sender, PaintEventArgs e) {
             e.Graphics.DrawImage(img, new Point(0,0));
         }
 
@@ -179,7 +179,7 @@ namespace HtmlEditorRenderer {
 
         }
 
-        private void cbTags_Click(object sender, EventArgs e) {
+        private void cbTags_TextChanged(object sender, EventArgs e) {
 
             IHTMLDocument2 htmlDocument = (IHTMLDocument2)webBrowser1.Document.DomDocument;
             // Only the names listed here are mapped to formatBlock. Any other text, including the
@@ -607,7 +607,7 @@ namespace HtmlEditorRenderer {
             this.pnlRender.Name = "pnlRender";
             this.pnlRender.Size = new System.Drawing.Size(700, 464);
             this.pnlRender.TabIndex = 1;
-            this.pnlRender.Paint += new System.Windows.Forms.PaintEventHandler(this.panel1_Paint);
+            this.pnlRender.Paint += new System.Windows.Forms.PaintEventHandler(this.pnlRender_Paint);
             // 
             // toolStrip1
             // 
@@ -708,7 +708,7 @@ namespace HtmlEditorRenderer {
             this.cbTags.Name = "cbTags";
             this.cbTags.Size = new System.Drawing.Size(121, 28);
             this.cbTags.Text = "p";
-            this.cbTags.TextChanged += new System.EventHandler(this.cbTags_Click);
+            this.cbTags.TextChanged += new System.EventHandler(this.cbTags_TextChanged);
             // 
             // tbFont
             // 
